@@ -7,7 +7,7 @@ public class dontdestroy : MonoBehaviour {
 	void Start () {
         // Looks up the component by its type-name string.
         ParticleSystem tmpSystem =
-       (ParticleSystem)gameObject.GetComponent("Particle System");
+       (ParticleSystem)gameObject.GetComponent("ParticleSystem");
         tmpSystem.enableEmission = true;
 
 	}
