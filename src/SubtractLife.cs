@@ -26,15 +26,16 @@ public class SubtractLife : MonoBehaviour
 		// Update is called once per frame
 		void Update()
 		{
-		
+				isDoWork = true;
 		}
 
 		void OnTriggerEnter2D(Collider2D col)
 		{
 				
-				// Acts only when isDoWork is true, and it is reset to false after each life is
-				// taken.
+				// Acts only when isDoWork is true: Update arms it each frame, and it is reset to
+				// false after each life is taken.
 				if (col.transform.gameObject.tag == "Stone" && isDoWork == true) {
+						trueNumber++;
 						if (trueNumber <= 4) {
 								// Index comes straight from trueNumber, so it must be within 0 to
 								// 4 and the lifes array must cover it.
