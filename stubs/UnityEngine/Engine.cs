@@ -43,7 +43,7 @@ namespace UnityEngine
 			clock += Time.deltaTime;
 			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
 			{
-				if (!behaviour.started)
+				if (!behaviour.started && behaviour.gameObject.activeInHierarchy)
 				{
 					behaviour.started = true;
 					Send(behaviour, "Start");
