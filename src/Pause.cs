@@ -8,9 +8,14 @@ public class Pause : MonoBehaviour {
     public GameObject popup;
     public GameObject snowFall;
     public AudioSource sound;
+    // The snowfall kept into "GUI" on the last trip home.
+    static GameObject keptSnow;
 	// Use this for initialization
 	void Start () {
         popup.SetActive(false);
+        // This scene has its own snowfall, so the one kept from the last trip home goes.
+        if (keptSnow != null)
+            Destroy(keptSnow);
 	}
 	
 	// Update is called once per frame
@@ -54,11 +59,12 @@ public class Pause : MonoBehaviour {
                 {
                     GameObject obj = hit.transform.gameObject;
                     obj.transform.localScale = new Vector3(obj.transform.localScale.x + 0.04f, obj.transform.localScale.y + 0.04f, obj.transform.localScale.z);
-                    // The pause timeScale is not reset here; the game scene's GameController.Start
-                    // sets it back to 1.
+                    // Time runs again in the "GUI" scene, so the snow kept into it goes on falling.
+                    Time.timeScale = 1;
                     Application.LoadLevel("GUI");
                     // Keeps the snow effect alive into the "GUI" scene.
                     DontDestroyOnLoad(snowFall);
+                    keptSnow = snowFall;
                 }
                 if (hit.transform.gameObject.name == "resume")
                 {

@@ -22,13 +22,13 @@ namespace UnityEngine
 			public float wakeAt;
 		}
 
-		// An empty scene of the given level, with no input; the time scale stays as it was, as it does across levels.
+		// A scene of the given level that holds only the objects kept across loads, with no input; the time scale
+		// stays as it was, as it does across levels.
 		public static void NewScene(string level)
 		{
-			objects.Clear();
+			objects.RemoveAll(o => !kept.Contains(o));
 			destroyed.Clear();
-			kept.Clear();
-			routines.Clear();
+			routines.RemoveAll(r => !objects.Contains(r.owner.gameObject));
 			touching.Clear();
 			levelToLoad = null;
 			clock = 0;
