@@ -84,17 +84,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		// Looks the component up by its type's name.
-		public Component GetComponent(string type)
-		{
-			foreach (Component component in components)
-			{
-				if (component.GetType().Name == type)
-					return component;
-			}
-			return null;
-		}
 	}
 
 	public class Component : Object
