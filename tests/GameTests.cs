@@ -195,7 +195,7 @@ public class GameTests
 	{
 		string moves = "0.5 760 540 down\n0.6 760 540 up\n1 400 330 down\n1.1 400 330 up\n"
 			+ "1.5 760 540 up\n2 400 270 down\n2.1 400 270 up";
-		Play(moves, 3, out GameScene first);
+		Play(moves, 3, out _);
 		string output = Play(moves, 3, out GameScene scene);
 		InOrder(output, "Click plays", "time scale 0", "popup shown", "Click plays", "resume scale 0.96",
 			"time scale 1", "popup hidden", "resume scale 1.00", "time scale 0", "popup shown",
